@@ -4,7 +4,7 @@
 Answers the four operations that melnolix.exe calls: CheckSSN_NEW, SfcTestResult_Upload,
 SaveSSN_NEW and CartonWeight_Upload. It keeps what it is sent in memory, prints one line for each
 call it accepts, and answers "PASS", or "FAIL" and a message, from what it holds.
-Start: python3 stubs/sfc_service.py [port]   (127.0.0.1, default port 8081)
+Start: python3 stubs/sfc_service.py [port]   (127.0.0.1, default port 8081, any path)
 """
 import sys
 import xml.etree.ElementTree as ET
@@ -12,7 +12,6 @@ from http.server import BaseHTTPRequestHandler, HTTPServer
 from xml.sax.saxutils import escape
 
 NS = "http://tempuri.org/"
-PATH = "/SFCWebService/SFCWebService.asmx"
 ENVELOPE = ('<?xml version="1.0" encoding="utf-8"?>'
             '<soap:Envelope xmlns:soap="http://schemas.xmlsoap.org/soap/envelope/"'
             ' xmlns:xsi="http://www.w3.org/2001/XMLSchema-instance"'
