@@ -2,7 +2,6 @@
 # Runs melnolix.exe's jobs as a station does, against stubs/sfc_service.py on a free local port.
 cd "$(dirname "$0")/.."
 dotnet build src -v q -nologo || exit 1
-root=$PWD
 work=$(mktemp -d)
 port=$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
 python3 -u stubs/sfc_service.py "$port" > "$work/service.log" 2>&1 &
