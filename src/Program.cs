@@ -34,9 +34,16 @@ namespace sfcupload
 
         private static string ReadIniValue2(string section, string key, string strFile)
         {
-            StringBuilder value = new StringBuilder(512);
+            int size = 512;
+            StringBuilder value = new StringBuilder(size);
             string filePath = currentPath + "\\" + strFile;
-            int s = GetPrivateProfileString(section, key, "", value, 512, filePath);
+            int s = GetPrivateProfileString(section, key, "", value, size, filePath);
+            while (s == size - 1)
+            {
+                size *= 2;
+                value = new StringBuilder(size);
+                s = GetPrivateProfileString(section, key, "", value, size, filePath);
+            }
             if (s == 0)
             {
                 return "";
@@ -151,7 +158,7 @@ namespace sfcupload
             {
                 pcname = System.Environment.MachineName;
                 Console.WriteLine(strSN + "," + strWeight + ",false," + pcname);
-                f = float.Parse(strWeight);
+                f = float.Parse(strWeight, System.Globalization.CultureInfo.InvariantCulture);
                 b = sfc.CartonWeight_Upload(strSN, f);
                 if (b[0].ToString().ToUpper().CompareTo("PASS") == 0)
                 {
@@ -299,9 +306,9 @@ namespace sfcupload
             catch
             {
                 Console.WriteLine("call sfc web service fail");
-                return 0;
+                return 1;
             }
-	        return 0;    
+	        return 1;    
         }
     }
 }

@@ -35,6 +35,11 @@ served; check "service got the SN and station" 0 "CheckSSN_NEW strSN=SN100 stati
 run 1 nofile.txt
 check "missing SN file" 1 "get sn form file fail:nofile.txt"
 
+mv melnolix.ini full.ini; printf '[setting]\nstation=ST1\n' > melnolix.ini
+run 1 sn.txt
+check "no service url" 1 "call sfc web service fail"
+mv full.ini melnolix.ini
+
 printf '[info]\nsn=SN200\nresult=PASS\nerrorcode=0\n[data]\nitem=volt,curr,temp\nvalue=1.5,0.2,35\n' > sn.ini
 run 2 sn.ini
 check "upload test result" 0 "upload sfc data pass"
