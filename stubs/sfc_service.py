@@ -42,11 +42,7 @@ def save_ssn_new(strSSN, strEventPoint, strIspass, strFailcode, strScanner):
 
 
 def carton_weight_upload(strSN, weight):
-    try:
-        ok = float(weight) > 0
-    except ValueError:
-        ok = False
-    if not ok:
+    if float(weight) <= 0:
         return ["FAIL", "weight %s is not above 0" % weight]
     weights[strSN] = float(weight)
     return ["PASS"]
