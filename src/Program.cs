@@ -80,9 +80,7 @@ namespace sfcupload
         {
             try
             {
-                Object[] b = { };
-
-                b = sfc.CheckSSN_NEW(strSN, strStation);
+                Object[] b = sfc.CheckSSN_NEW(strSN, strStation);
                 if (b[0].ToString().ToUpper().CompareTo("PASS") == 0)
                 {
                     Console.WriteLine("CheckSSN_NEW ok");
@@ -104,7 +102,7 @@ namespace sfcupload
 
         private static bool UploadSfc(melnolix_webservice.SFCWebServiceSoapClient sfc, string strSN, string strStation, string strResult, string strErrorcode, string[] strItem, string[] strValue)
         {
-            Object[] b = { };
+            Object[] b;
             string pcname;
             DateTime t;
             int i;
@@ -151,7 +149,7 @@ namespace sfcupload
 
         private static bool UploadWeight(melnolix_webservice.SFCWebServiceSoapClient sfc, string strSN, string strStation, string strWeight, string strResult, string strErrorcode)
         {
-            Object[] b = { };
+            Object[] b;
             string pcname;
             float f;
             try
